@@ -340,13 +340,14 @@ namespace CS_Advanced_Model_Labels
                         flowLayoutPanel.Controls.Add(copyPanel);
                         Point psFapple = flowLayoutPanel.PointToClient(new Point(dragEvents.X, dragEvents.Y));
                         Control pControl = flowLayoutPanel.GetChildAtPoint(psFapple);
-                        // With throwException false, a drop on empty space gives -1. SetChildIndex
-                        // treats -1 as "move to the end".
+                        // With throwException false, a drop on empty space gives -1, which means
+                        // "move to the end". Mono's SetChildIndex throws on -1, so the end is
+                        // given as the last index.
                         int panelIndex = flowLayoutPanel.Controls.GetChildIndex(pControl, false);
 
                         panelIndex = GetDropIndex(DragAndDropHandler.OutsidePanel, pControl, panelIndex, controlRight, psFapple.X);
 
-                        flowLayoutPanel.Controls.SetChildIndex(copyPanel, panelIndex);
+                        flowLayoutPanel.Controls.SetChildIndex(copyPanel, panelIndex < 0 ? flowLayoutPanel.Controls.Count - 1 : panelIndex);
                         flowLayoutPanel.Invalidate();
                         oldPanel.Invalidate();
                     }
@@ -378,7 +379,7 @@ namespace CS_Advanced_Model_Labels
                     return;
                 }
 
-                flowLayoutPanel.Controls.SetChildIndex(panel, index);
+                flowLayoutPanel.Controls.SetChildIndex(panel, index < 0 ? flowLayoutPanel.Controls.Count - 1 : index);
 
                 #endregion
                 flowLayoutPanel.Invalidate();
