@@ -126,7 +126,7 @@ namespace CS_Advanced_Model_Labels
                         Panel newPanel = null;
                         Button btn = null;
                         // Find searches nested panels by name. A part with an unknown tag creates
-                        // no element.
+                        // no element, so its text and combo index are skipped too.
                         if (panel.Find(partDetails[0], true).Length > 0)
                         {
                             btn = (Button)panel.Find(partDetails[0], true)[0];
@@ -136,7 +136,7 @@ namespace CS_Advanced_Model_Labels
 
                         // Text to format
                         TextBox txt = null;
-                        if (!partDetails[1].Equals(Strings.Null))
+                        if (newPanel != null && !partDetails[1].Equals(Strings.Null))
                         {
                             txt = (TextBox)GetControlFromType(typeof(TextBox), newPanel.Controls);
                             txt.Text = partDetails[1];
@@ -155,7 +155,7 @@ namespace CS_Advanced_Model_Labels
                         }
                         // Select the ComboBox option
                         ComboBox cb = null;
-                        if (!partDetails[2].Equals(Strings.Null))
+                        if (newPanel != null && !partDetails[2].Equals(Strings.Null))
                         {
                             string selectedValue = ExtractNumber(partDetails[2]);
                             // An index with no number gets cTextBoxMaxValue.

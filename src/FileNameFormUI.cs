@@ -116,6 +116,7 @@ namespace CS_Advanced_Model_Labels
             SizeF NewSizeF;
             NewSizeF = oGraphics.MeasureString(sText, font);
             int newWidth = (int)(NewSizeF.Width + I2 + I3);
+            oGraphics.Dispose();
             return newWidth;
         }
 

@@ -154,12 +154,13 @@ namespace CS_Advanced_Model_Labels.Tests
         }
 
         [Fact]
-        public void ASavedMaskIsRestoredWithItsTextsAfterTheShownElements()
+        public void ASavedMaskIsRestoredWithItsTextsAfterTheShownElementsAndUnknownPartsAreSkipped()
         {
             const string saved = "btnString,a b,null;btnPositionNumber,P1,null;btnFileName,null,null";
             form.FileNameMaskPartsString = "btnPrefix,null,null";
 
             form.FileNameMaskPartsString = saved;
+            form.FileNameMaskPartsString = "btnGone,x,0";
             form.FileNameMaskPartsString = string.Empty;
             form.FileNameMaskPartsString = null;
 
