@@ -39,12 +39,12 @@ namespace CS_Advanced_Model_Labels
         private const int cTextBoxSize = 160;
         /// <summary>Event control</summary>
         private Events TeklaEvents;
-        /// <summary>Screen access to resources</summary>
-        private CSLocalization SIPrefix;
+        /// <summary>Translation table of the dialog texts</summary>
+        private CSLocalization Localization;
         /// <summary>Masks that take a text value</summary>
-        private readonly string[] readonlyMasks = { Strings.Cast_Unit_Mark, Strings.Position_Number, Strings.String, Strings.Suffix };
+        private readonly string[] textValueMasks = { Strings.Cast_Unit_Mark, Strings.Position_Number, Strings.String, Strings.Suffix };
         /// <summary>Masks of the control panel</summary>
-        private readonly string[] systemControls = { Strings.File_Name, Strings.Prefix, Strings.Assemle_Mark };
+        private readonly string[] controlPanelMasks = { Strings.File_Name, Strings.Prefix, Strings.Assemble_Mark };
         #endregion
 
         #region Get properties
@@ -91,7 +91,7 @@ namespace CS_Advanced_Model_Labels
                     // Each element is written as its tag, its text and its combo index.
                     // Strings.Null stands in for a missing text box or combo box. The trailing ';'
                     // is trimmed below.
-                    tempBuffer.AppendFormat(Strings.TackFormat, btn.Tag, (textBoxControl == null ? Strings.Null : textBoxControl.Text), (comboBoxControl == null ? Strings.Null : comboBoxControl.SelectedIndex.ToString()));
+                    tempBuffer.AppendFormat(Strings.MaskPartFormat, btn.Tag, (textBoxControl == null ? Strings.Null : textBoxControl.Text), (comboBoxControl == null ? Strings.Null : comboBoxControl.SelectedIndex.ToString()));
                 }
 
                 return tempBuffer.ToString().TrimEnd(new char[] { ';' });
@@ -113,7 +113,7 @@ namespace CS_Advanced_Model_Labels
                         Control.ControlCollection panel = null;
                         // The tag is the source button's name, so it shows which panel the button
                         // is found in.
-                        if (systemControls.Contains(partDetails[0]))
+                        if (controlPanelMasks.Contains(partDetails[0]))
                         {
                             panel = this.controlPanel.Controls;
                         }

@@ -21,8 +21,8 @@ namespace CS_Advanced_Model_Labels
         {
             InitializeComponent();
             base.InitializeForm();
-            SIPrefix = new CSLocalization(Strings.ResourceStrings);
-            SIPrefix.Localize(this);
+            Localization = new CSLocalization(Strings.ResourceStrings);
+            Localization.Localize(this);
             CustomizeWindow();
             closeDialogDelegate = new CloseDialog(this.CloseMyDialog);
             // The application's exit event is registered here so the dialog closes when the host
@@ -38,40 +38,40 @@ namespace CS_Advanced_Model_Labels
         /// </summary>
         private void CustomizeWindow()
         {
-            Text = string.Format(Strings.TitleFormat, SIPrefix.GetText(Strings.cTitle));
+            Text = string.Format(Strings.TitleFormat, Localization.GetText(Strings.cTitle));
         }
 
         /// <summary>
         /// Creates a copy of the given <see cref="Button"/> inside a new panel for the preview panel
         /// </summary>
-        /// <param name="parent"></param>
-        private Panel ReplaceButtonCreation(Button parent)
+        /// <param name="sourceButton"></param>
+        private Panel ReplaceButtonCreation(Button sourceButton)
         {
             iReplaceBtn++;
             Button control = new Button
             {
-                Name = string.Format(Strings.cBtnNameFormat, parent.Name, iReplaceBtn),
-                Tag = parent.Name,
-                Text = parent.Text,
+                Name = string.Format(Strings.cBtnNameFormat, sourceButton.Name, iReplaceBtn),
+                Tag = sourceButton.Name,
+                Text = sourceButton.Text,
             };
             // Masks that take a text value get the fixed width cTextBoxSize. Other masks are sized
             // to fit their text.
-            if (readonlyMasks.Contains(control.Tag.ToString()))
+            if (textValueMasks.Contains(control.Tag.ToString()))
             {
-                control.Size = new Size(cTextBoxSize, parent.Size.Height);
+                control.Size = new Size(cTextBoxSize, sourceButton.Size.Height);
             }
             else
             {
                 int ReplaceButtonWidth = CalculateWidth(control.Text, control.Font, control.Padding.Top, cPaddingWidth);
                 // A negative measured width is clamped to 2 so the Size stays valid.
-                control.Size = new Size(ReplaceButtonWidth < 0 ? 2 : ReplaceButtonWidth, parent.Size.Height);
+                control.Size = new Size(ReplaceButtonWidth < 0 ? 2 : ReplaceButtonWidth, sourceButton.Size.Height);
             }
             control.MouseDown += new MouseEventHandler(ControlMouseDown);
             // Create the panel for replace button to rearrange in the preview panel
             iReplaceBtn++;
             // The panel is 3 wider than the button to fit its single border. Its height of 55
             // leaves room under the button for a text box.
-            Panel pnlBTn = new Panel()
+            Panel pnlBtn = new Panel()
             {
                 Name = string.Format(Strings.cBtnNameFormat, Strings.PanelBase, iReplaceBtn),
                 Size = new Size(control.Size.Width + 3, 55),
@@ -80,11 +80,11 @@ namespace CS_Advanced_Model_Labels
                 Controls = { control },
             };
             // Only masks outside the control panel can get a text box. CreateAssociativeTextBox
-            // also checks readonlyMasks. The button is already inside the panel here, so Parent is
+            // also checks textValueMasks. The button is already inside the panel here, so Parent is
             // that panel.
-            if (!systemControls.Contains(control.Tag.ToString()))
+            if (!controlPanelMasks.Contains(control.Tag.ToString()))
                 CreateAssociativeTextBox(control);
-            return pnlBTn;
+            return pnlBtn;
         }
 
         /// <summary>
@@ -104,10 +104,10 @@ namespace CS_Advanced_Model_Labels
         /// </summary>
         /// <param name="sText">Button text</param>
         /// <param name="font">Button font</param>
-        /// <param name="I2">Top padding</param>
-        /// <param name="I3">Image margin</param>
+        /// <param name="topPadding">Top padding</param>
+        /// <param name="paddingWidth">Padding added to the width</param>
         /// <returns> Calculate int </returns>
-        private int CalculateWidth(string sText, Font font, int I2, int I3)
+        private int CalculateWidth(string sText, Font font, int topPadding, int paddingWidth)
         {
             // Measured text width plus top padding plus the extra width. For example, 63.4 + 0 +
             // 10 gives 73, because the cast drops the fraction.
@@ -115,7 +115,7 @@ namespace CS_Advanced_Model_Labels
             oGraphics = CreateGraphics();
             SizeF NewSizeF;
             NewSizeF = oGraphics.MeasureString(sText, font);
-            int newWidth = (int)(NewSizeF.Width + I2 + I3);
+            int newWidth = (int)(NewSizeF.Width + topPadding + paddingWidth);
             oGraphics.Dispose();
             return newWidth;
         }
@@ -158,7 +158,7 @@ namespace CS_Advanced_Model_Labels
             {
                 case Strings.File_Name:
                 case Strings.Component_Name:
-                case Strings.Assemle_Mark:
+                case Strings.Assemble_Mark:
                     sReturnString = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(btn.Text).Replace(Strings.Underscore, string.Empty);
                     break;
                 case Strings.String:
@@ -211,10 +211,10 @@ namespace CS_Advanced_Model_Labels
         {
             // No text box is added when the parent already holds the matching combo box, or when
             // the mask takes no text value.
-            bool textContainsInComboBox = sourceControl.Parent.Controls.ContainsKey(string.Format(Strings.AssociativeControlName,
+            bool comboBoxExists = sourceControl.Parent.Controls.ContainsKey(string.Format(Strings.AssociativeControlName,
                 sourceControl.Name.Replace(Strings.Button, Strings.Empty), Strings.ComboBox));
 
-            if (textContainsInComboBox || !readonlyMasks.Contains(sourceControl.Tag.ToString()))
+            if (comboBoxExists || !textValueMasks.Contains(sourceControl.Tag.ToString()))
                 return;
 
             TextBox newItem = new TextBox();
@@ -299,9 +299,9 @@ namespace CS_Advanced_Model_Labels
         /// <summary>
         /// Drag enter: allows moving the dragged object.
         /// </summary>
-        /// <param name="btn">send object to btn</param>
+        /// <param name="sender">drop target</param>
         /// <param name="dragEvents">Void of drag events</param>
-        private void DragEventHandler(object btn, DragEventArgs dragEvents)
+        private void DragEnterEventHandler(object sender, DragEventArgs dragEvents)
         {
             // Every drop target accepts a move, so any panel or the form itself can receive the
             // dragged element.
@@ -310,17 +310,17 @@ namespace CS_Advanced_Model_Labels
         /// <summary>
         /// Drop: copies a mask into the preview panel, reorders it inside the preview panel or removes it from there.
         /// </summary>
-        /// <param name="btn">drop target</param>
+        /// <param name="dropTarget">drop target</param>
         /// <param name="dragEvents">drop event data</param>
-        private void DragDropEventHandler(object btn, DragEventArgs dragEvents)
+        private void DragDropEventHandler(object dropTarget, DragEventArgs dragEvents)
         {
             // The drag data is always the panel that holds the pressed button, as ControlMouseDown
             // passes it. Its first control must be that button.
             Panel panel = (Panel)dragEvents.Data.GetData(typeof(Panel));
-            Button n = (Button)panel.Controls[0];
-            if (btn.GetType() == typeof(FlowLayoutPanel))
+            Button draggedButton = (Button)panel.Controls[0];
+            if (dropTarget.GetType() == typeof(FlowLayoutPanel))
             {
-                FlowLayoutPanel flowLayoutPanel = (FlowLayoutPanel)btn;
+                FlowLayoutPanel flowLayoutPanel = (FlowLayoutPanel)dropTarget;
                 FlowLayoutPanel oldPanel = (FlowLayoutPanel)panel.Parent;
 
                 // This is the right edge of the dragged panel, measured in its old parent, and
@@ -335,18 +335,18 @@ namespace CS_Advanced_Model_Labels
                     // the source button in place. Dragging out of the preview removes the element.
                     if ((oldPanel == controlPanel || oldPanel == systemPanel) && flowLayoutPanel == LabelPanel)// If moving from copy panel to replace panel
                     {
-                        Panel copyPanel = ReplaceButtonCreation(n);
+                        Panel copyPanel = ReplaceButtonCreation(draggedButton);
                         // The copy is added first and moved afterwards, because SetChildIndex only
                         // works on a control already in the collection.
                         flowLayoutPanel.Controls.Add(copyPanel);
-                        Point psFapple = flowLayoutPanel.PointToClient(new Point(dragEvents.X, dragEvents.Y));
-                        Control pControl = flowLayoutPanel.GetChildAtPoint(psFapple);
+                        Point dropPoint = flowLayoutPanel.PointToClient(new Point(dragEvents.X, dragEvents.Y));
+                        Control pControl = flowLayoutPanel.GetChildAtPoint(dropPoint);
                         // With throwException false, a drop on empty space gives -1, which means
                         // "move to the end". Mono's SetChildIndex throws on -1, so the end is
                         // given as the last index.
                         int panelIndex = flowLayoutPanel.Controls.GetChildIndex(pControl, false);
 
-                        panelIndex = GetDropIndex(DragAndDropHandler.OutsidePanel, pControl, panelIndex, controlRight, psFapple.X);
+                        panelIndex = GetDropIndex(DragAndDropHandler.OutsidePanel, pControl, panelIndex, controlRight, dropPoint.X);
 
                         flowLayoutPanel.Controls.SetChildIndex(copyPanel, panelIndex < 0 ? flowLayoutPanel.Controls.Count - 1 : panelIndex);
                         flowLayoutPanel.Invalidate();
@@ -368,12 +368,12 @@ namespace CS_Advanced_Model_Labels
                 // change nothing.
                 if (oldPanel == LabelPanel && flowLayoutPanel == LabelPanel)
                 {
-                    Point mspp = flowLayoutPanel.PointToClient(new Point(dragEvents.X, dragEvents.Y));
+                    Point dropPoint = flowLayoutPanel.PointToClient(new Point(dragEvents.X, dragEvents.Y));
                     // Control positions in FlowLayoutPanel depend on the mouse position.
 
-                    Control control = flowLayoutPanel.GetChildAtPoint(mspp); // Control at the position of X and Y
+                    Control control = flowLayoutPanel.GetChildAtPoint(dropPoint); // Control at the position of X and Y
                     index = flowLayoutPanel.Controls.GetChildIndex(control, false);
-                    index = GetDropIndex(DragAndDropHandler.InsidePanel, control, index, controlRight, mspp.X);
+                    index = GetDropIndex(DragAndDropHandler.InsidePanel, control, index, controlRight, dropPoint.X);
                 }
                 else
                 {
@@ -534,7 +534,7 @@ namespace CS_Advanced_Model_Labels
             this.LabelPanel.Size = new System.Drawing.Size(541, 78);
             this.LabelPanel.TabIndex = 0;
             this.LabelPanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.DragDropEventHandler);
-            this.LabelPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEventHandler);
+            this.LabelPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterEventHandler);
             // 
             // btnOkay
             // 
@@ -581,7 +581,7 @@ namespace CS_Advanced_Model_Labels
             this.systemPanel.Size = new System.Drawing.Size(454, 120);
             this.systemPanel.TabIndex = 3;
             this.systemPanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.DragDropEventHandler);
-            this.systemPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEventHandler);
+            this.systemPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterEventHandler);
             // 
             // panel4
             // 
@@ -725,7 +725,7 @@ namespace CS_Advanced_Model_Labels
             this.controlPanel.Size = new System.Drawing.Size(66, 120);
             this.controlPanel.TabIndex = 4;
             this.controlPanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.DragDropEventHandler);
-            this.controlPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEventHandler);
+            this.controlPanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterEventHandler);
             // 
             // panel3
             // 
@@ -850,7 +850,7 @@ namespace CS_Advanced_Model_Labels
             this.ShowIcon = false;
             this.Text = "Label Name";
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.DragDropEventHandler);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEventHandler);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.DragEnterEventHandler);
             this.groupBox1.ResumeLayout(false);
             this.systemPanel.ResumeLayout(false);
             this.panel4.ResumeLayout(false);

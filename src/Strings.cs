@@ -9,7 +9,7 @@ namespace CS_Advanced_Model_Labels
         // A mask name is the Name of its source button, which a preview copy keeps as its Tag.
         public const string File_Name = "btnFileName";
         public const string Prefix = "btnPrefix";
-        public const string Assemle_Mark = "btnAssembleMark";
+        public const string Assemble_Mark = "btnAssembleMark";
         public const string Post_String = "btnPostString";
         public const string Pre_String = "btnPreString";
         public const string Prefix_String = "btnPrefixString";
@@ -26,7 +26,7 @@ namespace CS_Advanced_Model_Labels
         #region Formats
         public const string Null = FileNameForm.cTextNull;
         /// <summary>tag, text and combo index of one element</summary>
-        public const string TackFormat = "{0},{1},{2};";
+        public const string MaskPartFormat = "{0},{1},{2};";
         /// <summary>the integer in a length item</summary>
         public const string RegularExpressionText = @"\d+";
         public const string Underscore = "_";

@@ -113,7 +113,7 @@ namespace CS_Advanced_Model_Labels.Tests
             DropOnPreview("btnPreString", RightHalf(Element(0)));
             DropOnPreview("btnAssembleMark", EmptySpace);
 
-            Assert.Equal(new[] { Strings.Prefix, Strings.Pre_String, Strings.File_Name, Strings.Post_String, Strings.Assemle_Mark }, Tags);
+            Assert.Equal(new[] { Strings.Prefix, Strings.Pre_String, Strings.File_Name, Strings.Post_String, Strings.Assemble_Mark }, Tags);
         }
 
         [Fact]
