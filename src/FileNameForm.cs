@@ -55,7 +55,6 @@ namespace CS_Advanced_Model_Labels
             {
                 // temporary variable to control sequence of the file label name.
                 StringBuilder tempBuffer = new StringBuilder();
-                tempBuffer.Clear();
 
                 // Controls are read in their order in the preview panel, which is the order the
                 // parts appear in the file name.
@@ -72,7 +71,7 @@ namespace CS_Advanced_Model_Labels
                     string text = textBoxControl == null ? string.Empty : textBoxControl.Text;
                     tempBuffer.Append(FileNameMakerFromButton(btn, text, value));
                 }
-                return tempBuffer.ToString() ??  string.Empty;
+                return tempBuffer.ToString();
             }
         }
 
@@ -81,7 +80,6 @@ namespace CS_Advanced_Model_Labels
             get
             {
                 StringBuilder tempBuffer = new StringBuilder();
-                tempBuffer.Clear();
                 foreach (Control control in this.LabelPanel.Controls)
                 {
                     Panel panelControl = (Panel)control;
@@ -124,14 +122,11 @@ namespace CS_Advanced_Model_Labels
 
                         //  actual button matching with the text value
                         Panel newPanel = null;
-                        Button btn = null;
                         // Find searches nested panels by name. A part with an unknown tag creates
                         // no element, so its text and combo index are skipped too.
                         if (panel.Find(partDetails[0], true).Length > 0)
                         {
-                            btn = (Button)panel.Find(partDetails[0], true)[0];
-                            newPanel = ReplaceButtonCreation(btn);
-                            btn = (Button)GetControlFromType(typeof(Button), newPanel.Controls);
+                            newPanel = ReplaceButtonCreation((Button)panel.Find(partDetails[0], true)[0]);
                         }
 
                         // Text to format

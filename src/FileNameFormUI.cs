@@ -111,11 +111,8 @@ namespace CS_Advanced_Model_Labels
         {
             // Measured text width plus top padding plus the extra width. For example, 63.4 + 0 +
             // 10 gives 73, because the cast drops the fraction.
-            Graphics oGraphics;
-            oGraphics = CreateGraphics();
-            SizeF NewSizeF;
-            NewSizeF = oGraphics.MeasureString(sText, font);
-            int newWidth = (int)(NewSizeF.Width + topPadding + paddingWidth);
+            Graphics oGraphics = CreateGraphics();
+            int newWidth = (int)(oGraphics.MeasureString(sText, font).Width + topPadding + paddingWidth);
             oGraphics.Dispose();
             return newWidth;
         }
@@ -385,7 +382,7 @@ namespace CS_Advanced_Model_Labels
                 #endregion
                 flowLayoutPanel.Invalidate();
             }
-            else if (((FlowLayoutPanel)panel.Parent) == LabelPanel)
+            else if (panel.Parent == LabelPanel)
             { 
                 panel.Dispose();
             }
