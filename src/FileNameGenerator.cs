@@ -47,9 +47,9 @@ namespace CS_Advanced_Model_Labels
                                              new Hashtable(), new Hashtable(), new Hashtable()
                                          };
 
-            bool hString = projectInfo.GetStringUserProperties(ref properties[0]);
-            bool hInteger = projectInfo.GetIntegerUserProperties(ref properties[1]);
-            bool hDouble = projectInfo.GetDoubleUserProperties(ref properties[2]);
+            projectInfo.GetStringUserProperties(ref properties[0]);
+            projectInfo.GetIntegerUserProperties(ref properties[1]);
+            projectInfo.GetDoubleUserProperties(ref properties[2]);
 
             if (properties[0].ContainsKey(attr))
             {
@@ -87,7 +87,6 @@ namespace CS_Advanced_Model_Labels
                         break;
                     case MyResources.StringPieceMark:
                         Hashtable hashtablePieceMark = new Hashtable();
-                        hashtablePieceMark.Clear();
                         ArrayList arrayListPieceMark = new ArrayList();
                         arrayListPieceMark.Add(projectData);
 
@@ -173,7 +172,6 @@ namespace CS_Advanced_Model_Labels
         public String GetExportFileName()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Clear();
 
             #region Create "parts"-information from mask
 
@@ -182,45 +180,44 @@ namespace CS_Advanced_Model_Labels
                 // Mask entries are separated by ';', and each entry holds three comma-separated
                 // fields. An empty mask gives an empty name.
                 List<string> parts = this.fileNameMaskPartsString.Split(new char[] { ';' }).ToList();
-                foreach (string _part in parts)
+                foreach (string maskEntry in parts)
                 {
-                    List<String> info = new List<string>();
-                    info = _part.Split(',').ToList();
+                    List<String> info = maskEntry.Split(',').ToList();
 
                     // The placeholder marks a field the user left unset, and it is read as empty
                     // text.
-                    string attributeSeparator = info[0].Equals(MyResources.StringSourceSpecificationPlaceholder)
+                    string attributeName = info[0].Equals(MyResources.StringSourceSpecificationPlaceholder)
                                                     ? string.Empty
                                                     : info[0];
-                    string attribute = info[1].Equals(MyResources.StringSourceSpecificationPlaceholder) ? string.Empty : info[1];
+                    string propertyName = info[1].Equals(MyResources.StringSourceSpecificationPlaceholder) ? string.Empty : info[1];
 
                     int length = 0;
                     // A length of 32767 works as no cap, because only values longer than the cap
                     // are cut.
                     if (info[2].Equals(MyResources.StringSourceSpecificationPlaceholder))
                     {
-                        length = 32767;
+                        length = FileNameForm.cTextBoxMaxValue;
                     }
                     else
                     {
                         string tempstring = ExtractNumber(info[2]);
                         if (String.IsNullOrEmpty(tempstring))
                         {
-                            length = 32767;
+                            length = FileNameForm.cTextBoxMaxValue;
                         }
                         else
                         {
                             // The number in the third field is an index into FileNameForm.cLength,
                             // and the number found in that entry becomes the cap. If the entry
                             // holds no number, the cap falls back to 32767.
-                            length = String.IsNullOrEmpty(ExtractNumber(FileNameForm.cLength[Int32.Parse(tempstring)])) ? 32767 : Int32.Parse(ExtractNumber(FileNameForm.cLength[Int32.Parse(ExtractNumber(info[2]))]));
+                            length = String.IsNullOrEmpty(ExtractNumber(FileNameForm.cLength[Int32.Parse(tempstring)])) ? FileNameForm.cTextBoxMaxValue : Int32.Parse(ExtractNumber(FileNameForm.cLength[Int32.Parse(ExtractNumber(info[2]))]));
                         }
                     }
 
                     // The first field is matched against the attribute names in GetTeklaData. The
                     // second field is passed as the property name, or as literal text for the "no"
                     // entry.
-                    string sThisPart = GetTeklaData(this.part, attributeSeparator, attribute, length);
+                    string sThisPart = GetTeklaData(this.part, attributeName, propertyName, length);
 
                     builder.Append(sThisPart);
                 }
