@@ -69,7 +69,7 @@ namespace CS_Advanced_Model_Labels
             }
         }
 
-        private string GetTeklaData(Tekla.Structures.Model.Part part, string attr, string projectData, int length)
+        private string GetTeklaData(Tekla.Structures.Model.Part part, string attr, string propertyName, int length)
         {
             try
             {
@@ -88,21 +88,21 @@ namespace CS_Advanced_Model_Labels
                     case MyResources.StringPieceMark:
                         Hashtable hashtablePieceMark = new Hashtable();
                         ArrayList arrayListPieceMark = new ArrayList();
-                        arrayListPieceMark.Add(projectData);
+                        arrayListPieceMark.Add(propertyName);
 
                         part.GetAllUserProperties(ref hashtablePieceMark);
-                        if (hashtablePieceMark.ContainsKey(projectData))
+                        if (hashtablePieceMark.ContainsKey(propertyName))
                         {
                             // Double user properties are rounded to a whole number with invariant
                             // culture, so 12.6 becomes "13" and no decimal separator reaches the
                             // name.
-                            if (hashtablePieceMark[projectData].GetType() == typeof(double))
+                            if (hashtablePieceMark[propertyName].GetType() == typeof(double))
                             {
-                                result = Math.Round((Double)hashtablePieceMark[projectData]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                result = Math.Round((Double)hashtablePieceMark[propertyName]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                result = hashtablePieceMark[projectData].ToString();
+                                result = hashtablePieceMark[propertyName].ToString();
                             }
                         }
                         else
@@ -114,13 +114,13 @@ namespace CS_Advanced_Model_Labels
                             part.GetAllReportProperties(arrayListPieceMark, arrayListPieceMark, arrayListPieceMark, ref hashtablePieceMark);
                             if (hashtablePieceMark.Count > 0)
                             {
-                                if (hashtablePieceMark[projectData].GetType() == typeof(double))
+                                if (hashtablePieceMark[propertyName].GetType() == typeof(double))
                                 {
-                                    result = Math.Round((Double)hashtablePieceMark[projectData]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                    result = Math.Round((Double)hashtablePieceMark[propertyName]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
-                                    result = hashtablePieceMark[projectData].ToString();
+                                    result = hashtablePieceMark[propertyName].ToString();
                                 }
                             }
                         }
@@ -132,7 +132,7 @@ namespace CS_Advanced_Model_Labels
                         result = partCount.ToString();
                         break;
                     case MyResources.StringNo:
-                        result = projectData;
+                        result = propertyName;
                         break;
                     case MyResources.StringAbbreviationColonForEnglish:
                         result = MyResources.AbbreviationColonForEnglish;
